@@ -15,7 +15,7 @@ $(RES): $(SITE)/MarkMod/CAMSubSiteMaster.master.txt
 	  -e 'pack("V2v4Vv2V2", length, 32, 0xFFFF, 0xEBB, 0xFFFF, 101, 0, 0x30, 0, 0, 0), $$_' $< > $@
 
 $(DLL): $(wildcard $(SITE)/MarkMod/*.cs) $(RES)
-	mcs -t:library -r:System.Web.dll -r:System.Data.dll -win32res:$(RES) -out:$@ $(filter %.cs,$^)
+	mcs -t:library -r:System.Web.dll -win32res:$(RES) -out:$@ $(filter %.cs,$^)
 
 run: stop $(DLL)
 	fastcgi-mono-server4 /applications=/:$(CURDIR)/$(SITE) /socket=tcp:127.0.0.1:9000 > obj/fastcgi.log 2>&1 & echo $$! > obj/fastcgi.pid
